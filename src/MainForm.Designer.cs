@@ -35,6 +35,7 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji
             this.localisationLabel = new System.Windows.Forms.Label();
             this.localisationComboBox = new System.Windows.Forms.ComboBox();
             this.verifyButton = new System.Windows.Forms.Button();
+            this.saveButton = new System.Windows.Forms.Button();
             this.wholeWarehouseRadioButton = new System.Windows.Forms.RadioButton();
             this.localisationRadioButton = new System.Windows.Forms.RadioButton();
             this.articlesWithoutLocalisationsRadioButton = new System.Windows.Forms.RadioButton();
@@ -97,6 +98,15 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji
             this.verifyButton.Text = "Weryfikuj";
             this.verifyButton.Click += new System.EventHandler(this.VerifyButton_Click);
             // 
+            // saveButton
+            // 
+            this.saveButton.Location = new System.Drawing.Point(740, 10);
+            this.saveButton.Name = "saveButton";
+            this.saveButton.Size = new System.Drawing.Size(120, 25);
+            this.saveButton.TabIndex = 4;
+            this.saveButton.Text = "Zapisz do pliku";
+            this.saveButton.Click += new System.EventHandler(this.SaveButton_Click);
+            // 
             // wholeWarehouseRadioButton
             // 
             this.wholeWarehouseRadioButton.AutoSize = true;
@@ -155,6 +165,7 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji
             this.Controls.Add(this.localisationLabel);
             this.Controls.Add(this.localisationComboBox);
             this.Controls.Add(this.verifyButton);
+            this.Controls.Add(this.saveButton);
             this.Controls.Add(this.wholeWarehouseRadioButton);
             this.Controls.Add(this.localisationRadioButton);
             this.Controls.Add(this.articlesWithoutLocalisationsRadioButton);
@@ -176,6 +187,7 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji
         private System.Windows.Forms.Label localisationLabel;
         internal System.Windows.Forms.ComboBox localisationComboBox;
         internal System.Windows.Forms.Button verifyButton;
+        private System.Windows.Forms.Button saveButton;
         internal System.Windows.Forms.RadioButton wholeWarehouseRadioButton;
         internal System.Windows.Forms.RadioButton localisationRadioButton;
         internal System.Windows.Forms.RadioButton articlesWithoutLocalisationsRadioButton;

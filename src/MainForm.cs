@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SelroTro.Komponenty.TreeList;
 using SelroTro.ObiektyDanych;
+using SelroTro.Ogolne.Exporters;
 using SelroTro.Ogolne.Models;
 using SelroTro.WeryfikacjaStanowLokalizacji.Abstract;
 using SelroTro.WeryfikacjaStanowLokalizacji.Models;
@@ -75,7 +76,7 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji
             int branchId = ObjectInstanceCreator.ChooseSelectedCompanyBranch(_additionalOptions, branchComboBox.Text);
             if (_warehouseService.IsAnyDocumentsBlockedByTerminal(branchId))
             {
-                messageLabel.Text = "Dokumenty wybranego oddziału są zablokowane przez terminal. Weryfikacja nie została wykonana.";
+                messageLabel.Text = "Dokumenty oddziału są zablokowane przez terminal. Weryfikacja przerwana.";
                 _treeViewBuilder.ClearRows(treeList);
                 return;
             }
@@ -121,6 +122,25 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji
             int articleId = CollectionModification.GetDoubleClickedPositionArticleId(treeList);
             if (articleId == -1) { return null; }
             return ObjectInstanceCreator.GenerateArticle(treeList, articleId, _warehouseService, warehouseComboBox.Text);
+        }
+
+        private void SaveButton_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Plik Excel (*.xlsx)|*.xlsx", DefaultExt = "xlsx" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    SaveToFile(dialog.FileName);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the shown rows, opened localisations included, with the column headers.
+        /// </summary>
+        internal void SaveToFile(string path)
+        {
+            XlsxExporter.Export(ObjectInstanceCreator.CreateSaveToResultObject(treeList), path);
         }
     }
 }

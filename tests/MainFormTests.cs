@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using MiniExcelLibs;
 using SelroTro.Komponenty.TreeList;
 using Xunit;
 
@@ -99,6 +102,20 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji.Tests
             Verify(_form.wholeWarehouseRadioButton);
             Assert.Contains("zablokowane przez terminal", _form.messageLabel.Text);
             Assert.Empty(_form.treeList.Items);
+        }
+
+        [Fact]
+        public void ExportWritesShownRowsWithHeaders()
+        {
+            Verify(_form.wholeWarehouseRadioButton);
+            _form.treeList.Expand(_form.treeList.Items[1]);
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
+            _form.SaveToFile(path);
+            List<IDictionary<string, object>> rows = MiniExcel.Query(path, true).Cast<IDictionary<string, object>>().ToList();
+            File.Delete(path);
+            Assert.Equal("Prefiks|Indeks|Nazwa|Stan całkowity (Magazyn)|Stan WZ|Stan RZ|Stan całkowity (Lokalizacje)", string.Join("|", rows[0].Keys));
+            Assert.Equal(new[] { "ARM|KRA-110|Kran łazienkowy|12|2|0|15", "ELE|KAB-001|Kabel 3x1,5|100|5|3|90", "||MAG1 / A-01|100|0|0|60", "||MAG1 / A-02|100|0|0|30" },
+                rows.Select(r => string.Join("|", r.Values)));
         }
     }
 }
