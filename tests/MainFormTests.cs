@@ -108,13 +108,13 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji.Tests
         public void ExportWritesShownRowsWithHeaders()
         {
             Verify(_form.wholeWarehouseRadioButton);
-            _form.treeList.Expand(_form.treeList.Items[1]);
+            _form.treeList.Expand(_form.treeList.Items[0]);
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
             _form.SaveToFile(path);
             List<IDictionary<string, object>> rows = MiniExcel.Query(path, true).Cast<IDictionary<string, object>>().ToList();
             File.Delete(path);
             Assert.Equal("Prefiks|Indeks|Nazwa|Stan całkowity (Magazyn)|Stan WZ|Stan RZ|Stan całkowity (Lokalizacje)", string.Join("|", rows[0].Keys));
-            Assert.Equal(new[] { "ARM|KRA-110|Kran łazienkowy|12|2|0|15", "ELE|KAB-001|Kabel 3x1,5|100|5|3|90", "||MAG1 / A-01|100|0|0|60", "||MAG1 / A-02|100|0|0|30" },
+            Assert.Equal(new[] { "ARM|KRA-110|Kran łazienkowy|12|2|0|15", "||MAG1 / B-01|12|0|0|15", "ELE|KAB-001|Kabel 3x1,5|100|5|3|90" },
                 rows.Select(r => string.Join("|", r.Values)));
         }
     }

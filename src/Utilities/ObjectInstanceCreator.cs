@@ -54,8 +54,8 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji.Utilities
             return results;
         }
         /// <summary>
-        /// Child rows are exported only when an article has more than one child, so the single
-        /// blank placeholder added by the builder is skipped.
+        /// Filled child rows are exported; the blank placeholder added by the builder holds only its
+        /// own text, so it is skipped.
         /// </summary>
         private static List<LocalisationStatus> GetRows(ContainerListView clv)
         {
@@ -64,11 +64,11 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji.Utilities
             foreach (ContainerListViewItem item in clv.Items)
             {
                 res.Add(CreateLocalisationStatusFromContainerListViewItem(item));
-                if (item.Items.Count > 1)
+                if (item.Items.Count > 0)
                 {
                     foreach (ContainerListViewItem itemChild in item.Items)
                     {
-                        if(itemChild.SubItems.Count > 0)
+                        if(itemChild.SubItems.Count > 1)
                         {
                             res.Add(CreateLocalisationStatusFromContainerListViewItem(itemChild));
                         }
