@@ -105,7 +105,7 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji
             e.Item.Items.Clear();
             e.Item.Items.Add(new ContainerListViewItem(string.Empty));
             LocalisationExpandedDTO[] localisations = _localisationService.GetExpandedLocalisationData(e.Item.Id);
-            localisations = CollectionModification.FilterLocalisationBySelectedBranch(localisations, warehouseComboBox.Text);
+            localisations = CollectionModification.FilterLocalisationBySelectedWarehouse(localisations, warehouseComboBox.Text);
             _treeViewBuilder.AddLocalisationPositionsIntoExpandedItem(treeList, index, localisations, _rows);
         }
 

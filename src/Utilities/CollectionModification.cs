@@ -132,11 +132,11 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji.Utilities
             col.Items.Clear();
         }
         /// <summary>
-        /// Keeps localisations whose name part before the first '/' equals the selected branch.
+        /// Keeps localisations whose name part before the first '/' equals the selected warehouse.
         /// </summary>
-        internal static LocalisationExpandedDTO[] FilterLocalisationBySelectedBranch(LocalisationExpandedDTO[] localisations, string selectedValue)
+        internal static LocalisationExpandedDTO[] FilterLocalisationBySelectedWarehouse(LocalisationExpandedDTO[] localisations, string selectedWarehouse)
         {
-            return localisations.Where(w => w.FullName.Split('/')[0].Trim() == selectedValue).ToArray();
+            return localisations.Where(w => w.FullName.Split('/')[0].Trim() == selectedWarehouse).ToArray();
         }
     }
 }
