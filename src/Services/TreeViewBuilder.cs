@@ -88,7 +88,7 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji.Services
 
             if(element == null) { return; }
 
-            CollectionModification.AddItemToDictionary(clv, localisations, expandedItem);
+            CollectionModification.AddLocalisationsToExpandedItem(clv, localisations, expandedItem);
         }
         /// <summary>
         /// Removes all rows and leaves the columns in place.

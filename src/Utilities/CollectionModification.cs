@@ -33,7 +33,7 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji.Utilities
         /// order. The builder gives each article one blank child, so a new blank row is appended
         /// after every entry except the last. An empty array leaves the child untouched.
         /// </summary>
-        public static void AddItemToDictionary(ContainerListView clv, LocalisationExpandedDTO[] localisations, ContainerListViewItem expandedItem)
+        public static void AddLocalisationsToExpandedItem(ContainerListView clv, LocalisationExpandedDTO[] localisations, ContainerListViewItem expandedItem)
         {
             int counter = 0;
 
