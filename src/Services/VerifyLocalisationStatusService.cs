@@ -85,12 +85,12 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji.Services
                 case OptionType.Localisation:
                     // The chosen localisations are resolved first. The whole-warehouse result is
                     // then narrowed to articles stored in those localisations.
-                    var articles = GetChosenLocalisationArticles(loc);
-                    if(articles != null && articles.Any())
+                    var chosenLocalisations = GetChosenLocalisations(loc);
+                    if(chosenLocalisations != null && chosenLocalisations.Any())
                     {
                         comment = string.Empty;
                         var result = GetAllIncorectlyStoredArticles(loc.SelectedWarehouse,loc.SelectedBranch);
-                        result = FilterResultByChosenLocalisation(result, articles);
+                        result = FilterResultByChosenLocalisation(result, chosenLocalisations);
                         return result;
                     }
                     // No chosen localisations falls through to the empty list with an empty
@@ -139,7 +139,7 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji.Services
         }
 
 
-        private int[] GetChosenLocalisationArticles(LocalisationStatusDTO loc)
+        private int[] GetChosenLocalisations(LocalisationStatusDTO loc)
         {
             return CollectionModification.GetChosenLocalisations(loc);
         }
