@@ -94,10 +94,10 @@ namespace SelroTro.WeryfikacjaStanowLokalizacji.Utilities
         /// A missing column or text that does not parse as a number becomes 0, so rows without a
         /// location column still export.
         /// </summary>
-        private static double TryGetValueFromCollection(ContainerListViewSubItemCollection colection,int index)
+        private static double TryGetValueFromCollection(ContainerListViewSubItemCollection collection,int index)
         {
             double res;
-            if (colection.Count > index && double.TryParse(colection[index].Text, out res))
+            if (collection.Count > index && double.TryParse(collection[index].Text, out res))
             {
                 return res;
             }
